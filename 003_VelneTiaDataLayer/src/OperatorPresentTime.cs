@@ -1,0 +1,29 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace VelneTia.DataLayer
+{
+	[Serializable]
+	public sealed class OperatorPresentTime : ISerializable
+	{
+		public OperatorPresentTime()
+		{
+			StartTime = DateTime.Now;
+		}
+
+		public OperatorPresentTime(SerializationInfo info, StreamingContext context)
+		{
+			StartTime = info.GetDateTime("StartTime");
+			EndTime = info.GetDateTime("EndTime");
+		}
+
+		public DateTime StartTime;
+		public DateTime EndTime;
+
+		public void GetObjectData(SerializationInfo info, StreamingContext context)
+		{
+			info.AddValue("StartTime", StartTime);
+			info.AddValue("EndTime", EndTime > DateTime.MinValue ? EndTime : DateTime.Now);
+		}
+	}
+}
