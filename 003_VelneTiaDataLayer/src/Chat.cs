@@ -713,9 +713,10 @@ namespace VelneTia.DataLayer
     public void GetObjectData(SerializationInfo info, StreamingContext context)
     {
       // The version number is written but the deserialization constructor reads it without using
-      // it to branch.
+      // it to branch. Dates are written as round-trip text, which GetDateTime parses back; Mono's
+      // SoapFormatter cannot read a typed xsd:dateTime inside a SerializationInfo.
       info.AddValue("Version", 1, typeof(int));
-      info.AddValue("AbandonedDateTime", _abandonedDateTime);
+      info.AddValue("AbandonedDateTime", _abandonedDateTime.ToString("o"));
       info.AddValue("ChatAbandonedByOperator", _chatAbandonedByOperator);
       info.AddValue("ChatAbandonedByUser", _chatAbandonedByUser);
       info.AddValue("ChatClosed", _chatClosed);
@@ -730,10 +731,10 @@ namespace VelneTia.DataLayer
       info.AddValue("ChatOperators", Utils.SoapSerialize<ChatOperator[]>(_chatOperators.ToArray()));
       info.AddValue("ChatRating", _chatRating);
       info.AddValue("ChatSubject", _chatSubject);
-      info.AddValue("EndedDate", _endedDate);
+      info.AddValue("EndedDate", _endedDate.ToString("o"));
       info.AddValue("OperatorId", _operatorId);
       info.AddValue("Referer", _referer);
-      info.AddValue("RequestedDate", _requestedDate);
+      info.AddValue("RequestedDate", _requestedDate.ToString("o"));
       info.AddValue("RequestorEmail", _requestorEmail);
       info.AddValue("RequestorName", _requestorName);
       info.AddValue("SessionId", _sessionId);
@@ -778,8 +779,8 @@ namespace VelneTia.DataLayer
     {
       info.AddValue("Version", 1, typeof(int));
       info.AddValue("Name", Name);
-      info.AddValue("JoinedDate", JoinedDate);
-      info.AddValue("LeftDate", LeftDate);
+      info.AddValue("JoinedDate", JoinedDate.ToString("o"));
+      info.AddValue("LeftDate", LeftDate.ToString("o"));
     }
 
     #endregion
@@ -825,7 +826,7 @@ namespace VelneTia.DataLayer
       info.AddValue("Version", 1, typeof(int));
       info.AddValue("Name", Name);
       info.AddValue("Text", Text);
-      info.AddValue("DateTime", DateTime);
+      info.AddValue("DateTime", DateTime.ToString("o"));
       info.AddValue("IsOperator", IsOperator);
     }
 

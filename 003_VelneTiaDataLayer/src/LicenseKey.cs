@@ -140,6 +140,10 @@ namespace VelneTia.DataLayer
         // verifies against the embedded public key.
         _isValid = def.VerifySignature(signedBytes, signature);
       } // Disposed here.
+
+      // The operator count read above only counts once the signature over it verifies.
+      if (!_isValid)
+        OperatorLimit = 1;
     }
 
     private readonly string publicKey =

@@ -22,8 +22,9 @@ namespace VelneTia.DataLayer
 
 		public void GetObjectData(SerializationInfo info, StreamingContext context)
 		{
-			info.AddValue("StartTime", StartTime);
-			info.AddValue("EndTime", EndTime > DateTime.MinValue ? EndTime : DateTime.Now);
+			// Round-trip text, as in Chat.GetObjectData.
+			info.AddValue("StartTime", StartTime.ToString("o"));
+			info.AddValue("EndTime", (EndTime > DateTime.MinValue ? EndTime : DateTime.Now).ToString("o"));
 		}
 	}
 }
