@@ -7,6 +7,7 @@ using System.Web.Services;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.Script.Serialization;
+using System.Web.Script.Services;
 using System.Collections.Generic;
 using VelneTia.Plugins;
 using VelneTia.Plugins.OnTimeSDK.Customer;
