@@ -112,7 +112,7 @@ namespace VelneTia
                 ReadDataFromDisk();
             }
 
-            _pluginDirectory = Utils.MapPath(@"~/Plugins");
+            _pluginDirectory = Utils.MapPath(@"~/plugins");
             _pluginLoader = new PluginLoader(_pluginDirectory);
 
             // AutoReset stays on, but the handler turns the timer off while it runs so ticks never

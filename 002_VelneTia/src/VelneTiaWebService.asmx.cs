@@ -575,6 +575,8 @@ namespace VelneTia
                 gv.NodeStyle.CssClass = "VelneTia_Treeview_Node";
                 using (Page p = new Page())
                 {
+                    // The tree asks its page for its node images when it renders.
+                    gv.Page = p;
                     foreach (OperatorInfo info in operators)
                     {
                         List<Chat> activeChats = currentChats.FindAll(c => c.GetCurrentOperator() == info.UserName);

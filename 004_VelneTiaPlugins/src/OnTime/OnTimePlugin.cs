@@ -80,7 +80,7 @@ namespace VelneTia.Plugins.OnTime
         {
             try
             {
-                _settings = new Settings(HttpContext.Current.Server.MapPath("~/Plugins/OnTime/OnTimePlugin.config"));
+                _settings = new Settings(HttpContext.Current.Server.MapPath("~/plugins/OnTime/OnTimePlugin.config"));
             }
             catch
             {
