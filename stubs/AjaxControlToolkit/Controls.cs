@@ -176,7 +176,7 @@ namespace AjaxControlToolkit
 	/// Tabs: a header per panel, a click shows that panel and hides the others.
 	/// </summary>
 	[ParseChildren(typeof(TabPanel))]
-	public class TabContainer : WebControl
+	public class TabContainer : WebControl, IScriptControl
 	{
 		public TabContainer() : base(HtmlTextWriterTag.Div)
 		{
@@ -186,6 +186,7 @@ namespace AjaxControlToolkit
 
 		protected override void RenderContents(HtmlTextWriter writer)
 		{
+			ScriptManager.GetCurrent(Page).RegisterScriptDescriptors(this);
 			writer.Write("<div class='ajax__tab_header'>");
 			int index = 0;
 			foreach (Control c in Controls)
@@ -213,7 +214,17 @@ namespace AjaxControlToolkit
 		protected override void OnPreRender(EventArgs e)
 		{
 			base.OnPreRender(e);
-			ScriptManager.RegisterClientScriptResource(this, typeof(TabContainer), "AjaxControlToolkit.AjaxControlToolkit.js");
+			ScriptManager.GetCurrent(Page).RegisterScriptControl(this);
+		}
+
+		IEnumerable<ScriptDescriptor> IScriptControl.GetScriptDescriptors()
+		{
+			return new ScriptDescriptor[0];
+		}
+
+		IEnumerable<ScriptReference> IScriptControl.GetScriptReferences()
+		{
+			return new ScriptReference[] { new ScriptReference("AjaxControlToolkit.AjaxControlToolkit.js", "AjaxControlToolkit") };
 		}
 	}
 

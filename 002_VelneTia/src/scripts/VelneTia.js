@@ -12,6 +12,13 @@ function velneTia_Append(html) {
     w.scrollTop = w.scrollHeight;
 }
 
+// Popups are created when the page has loaded, which a poll's answer can come before.
+function velneTia_Popup(id, show) {
+    var popup = $find(id);
+    if (popup)
+        show ? popup.show() : popup.hide();
+}
+
 function velneTia_EnableControl(id, enabled) {
     $get(id).disabled = !enabled;
     if (enabled)
@@ -30,12 +37,12 @@ function velneTia_PollSuccess(r) {
         velneTia_Append(r.NewChatLines[i]);
     if (r.OperatorJoined && !velneTia_OperatorJoined) {
         velneTia_OperatorJoined = true;
-        $find(modalWindowId).hide();
+        velneTia_Popup(modalWindowId, false);
         velneTia_EnableControl(chatBox, true);
     }
     $get('velneTiaStatus').innerHTML = r.OperatorJoined && r.OperatorTyping ? r.OperatorName + ' is typing...' : '';
     if (r.UserWaiting)
-        $find(modalWindowId).show();
+        velneTia_Popup(modalWindowId, true);
     if (r.Requeued) {
         if (r.BottomStatusMessage)
             velneTia_Append(r.BottomStatusMessage);
@@ -70,7 +77,7 @@ function velneTia_HandleKeyPress(e) {
 }
 
 function velneTia_ContinueWaiting() {
-    VelneTia.VelneTiaWebService.VelneTiaContinueWaiting(cid, function () { $find(modalWindowId).hide(); });
+    VelneTia.VelneTiaWebService.VelneTiaContinueWaiting(cid, function () { velneTia_Popup(modalWindowId, false); });
 }
 
 // The leave-a-message button posts the page back; that is no leaving of the chat.
@@ -79,20 +86,22 @@ function velneTia_SendMailPostback(id, arg) {
 }
 
 function velneTia_SetupSurveyOnUnload() {
-    $find(ratingControlId).add_Rated(function (sender) {
-        velneTia_Rated = true;
-        VelneTia.VelneTiaWebService.VelneTiaRateChat(cid, sender.get_Rating());
+    Sys.Application.add_load(function () {
+        $find(ratingControlId).add_Rated(function (sender) {
+            velneTia_Rated = true;
+            VelneTia.VelneTiaWebService.VelneTiaRateChat(cid, sender.get_Rating());
+        });
     });
     window.onbeforeunload = function () {
         if (velneTia_SkipUnload || velneTia_Rated || !(velneTia_OperatorJoined || velneTia_Closed))
             return;
-        $find(surveyWindowId).show();
+        velneTia_Popup(surveyWindowId, true);
         return 'Please rate this chat before you leave.';
     };
 }
 
 function velneTia_CloseSurvey() {
-    $find(surveyWindowId).hide();
+    velneTia_Popup(surveyWindowId, false);
 }
 
 function velneTia_SetupTranscriptOnUnload() {
