@@ -17,7 +17,7 @@ namespace VelneTia.Tests
 	/// A copy of the built site, started by host/start as the README starts it, with its own
 	/// velnetia.config and a mail sink.
 	/// </summary>
-	public sealed class Site : IDisposable
+	public class Site : IDisposable
 	{
 		public static readonly string Top = FindTop();
 		public readonly string Root;
