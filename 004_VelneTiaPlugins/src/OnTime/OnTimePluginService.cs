@@ -239,13 +239,17 @@ namespace VelneTia.Plugins.OnTime {
    public sealed class CustomerSearchResult {
       /////////////////////////////////////////////////
       //
-      // these members are public so they will be serialized into JSON for UI display
+      // these members are public properties so they will be serialized into JSON for UI display
+      // and the search grids can bind to them
       //
 
-      public int ContactId;
+      public int ContactId { get; set; }
 
-      public string CustomerName, ContactFirstName, ContactLastName, ContactEmailAddress,
-                    ContactDisplayName;
+      public string CustomerName { get; set; }
+      public string ContactFirstName { get; set; }
+      public string ContactLastName { get; set; }
+      public string ContactEmailAddress { get; set; }
+      public string ContactDisplayName { get; set; }
 
       #region Constructors
 

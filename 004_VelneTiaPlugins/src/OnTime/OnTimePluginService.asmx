@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" Class="VelneTia.Plugins.OnTime.OnTimePluginService, VelneTia.Plugins.OnTime" %>
