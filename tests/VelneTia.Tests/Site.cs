@@ -34,6 +34,9 @@ namespace VelneTia.Tests
 			Port = port;
 			Root = Path.Combine(Path.GetTempPath(), "velnetia-site-" + Guid.NewGuid().ToString("N"));
 			Copy(Path.Combine(Top, "002_VelneTia"), Root);
+			// The plugin calls the OnTime stand-in on this site's port.
+			string plugin = Path.Combine(Root, "plugins", "OnTime", "OnTimePlugin.config");
+			File.WriteAllText(plugin, File.ReadAllText(plugin).Replace(":8080/", ":" + port + "/"));
 			WriteConfig(settings ?? "");
 			Start();
 		}
@@ -188,13 +191,31 @@ namespace VelneTia.Tests
 		/// </summary>
 		public string PostBack(string path, string page, Dictionary<string, string> fields, string referer = null)
 		{
+			// What a browser sends: inputs but buttons, text areas and selected options.
 			var form = new Dictionary<string, string>();
-			foreach (Match m in Regex.Matches(page, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]+\" value=\"([^\"]*)\""))
-				form[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
+			foreach (Match m in Regex.Matches(page, "<input([^>]*)>"))
+			{
+				string name = Attribute(m.Value, "name"), type = Attribute(m.Value, "type");
+				if (name != null && type != "submit" && type != "button")
+					form[name] = WebUtility.HtmlDecode(Attribute(m.Value, "value") ?? "");
+			}
+			foreach (Match m in Regex.Matches(page, "<textarea[^>]*name=\"([^\"]+)\"[^>]*>([^<]*)</textarea>"))
+				form[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value).TrimStart('\r', '\n');
+			foreach (Match m in Regex.Matches(page, "<select name=\"([^\"]+)\".*?</select>", RegexOptions.Singleline))
+			{
+				Match option = Regex.Match(m.Value, "<option selected=\"selected\" value=\"([^\"]*)\"");
+				form[m.Groups[1].Value] = option.Success ? option.Groups[1].Value : Regex.Match(m.Value, "<option value=\"([^\"]*)\"").Groups[1].Value;
+			}
 			foreach (var field in fields)
 				form[field.Key] = field.Value;
 			string body = string.Join("&", form.Select(f => Uri.EscapeDataString(f.Key) + "=" + Uri.EscapeDataString(f.Value)));
 			return Send(path, "application/x-www-form-urlencoded", body, referer);
+		}
+
+		static string Attribute(string tag, string name)
+		{
+			Match m = Regex.Match(tag, "\\s" + name + "=\"([^\"]*)\"");
+			return m.Success ? m.Groups[1].Value : null;
 		}
 
 		/// <summary>
