@@ -96,8 +96,11 @@ namespace VelneTia.Tests
 				}
 				catch (WebException)
 				{
-					if (DateTime.Now > until)
-						throw;
+				}
+				if (DateTime.Now > until)
+				{
+					Stop();
+					Assert.True(false, "the site did not start");
 				}
 				Thread.Sleep(500);
 			}
@@ -115,6 +118,8 @@ namespace VelneTia.Tests
 		{
 			Stop();
 			Mail.Dispose();
+			Directory.Delete(Root, true);
+			Directory.Delete(Root + ".run", true);
 		}
 
 		public static void WaitUntil(Func<bool> condition, int seconds)
