@@ -139,7 +139,7 @@ AjaxControlToolkit.RatingBehavior.registerClass('AjaxControlToolkit.RatingBehavi
 
 // Tabs: shows one panel of a TabContainer and hides the others.
 AjaxControlToolkit.showTab = function (containerId, panelId) {
-    var panels = $get(containerId).childNodes[1].childNodes;
+    var panels = $get(containerId).children[1].children;
     for (var i = 0; i < panels.length; i++) {
         if (!panels[i].id)
             continue;

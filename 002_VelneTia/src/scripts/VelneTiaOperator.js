@@ -163,8 +163,9 @@ function velneTia_RequeueChat(chatId) {
 }
 
 function velneTia_Operator_Requeue() {
-    var question = $get(velneTia_RequeueQuestionBoxId).value;
-    $get(velneTia_RequeueQuestionValidatorId).style.visibility = question.length == 0 ? 'visible' : 'hidden';
+    var question = $get(velneTia_RequeueQuestionBoxId).value, validator = $get(velneTia_RequeueQuestionValidatorId);
+    if (validator)
+        validator.style.visibility = question.length == 0 ? 'visible' : 'hidden';
     if (question.length == 0)
         return;
     var chatId = velneTia_RequeueChatId;
