@@ -50,6 +50,8 @@ namespace VelneTia.Tests
 		public void Run(Action<MainForm> script, Action<Form> answer)
 		{
 			Exception error = null;
+			// The program reads its settings once per process; each run here starts afresh.
+			DataLayer.Settings.Refresh();
 			var thread = new Thread(() =>
 			{
 				MainForm form = new MainForm();

@@ -76,6 +76,13 @@ namespace VelneTia.Tests
 				"<add key='AllowUserRating' value='true' /><add key='ChatAvailableImageUrl' value='images/requestChat.png' />" +
 				"<add key='ChatUnavailableImageUrl' value='images/requestChat_d.png' />" + settings +
 				"</settings><shortcuts><shortcut hotkey='1' text='Thank you.' /></shortcuts></VelneTia>");
+			if (_process == null)
+				return;
+			// A running site reloads the file when it changes, and may read it half written; a
+			// last change once it is whole makes it read the whole file.
+			Thread.Sleep(1000);
+			File.SetLastWriteTime(ConfigPath, DateTime.Now);
+			Thread.Sleep(1000);
 		}
 
 		public void Start()
