@@ -17,15 +17,8 @@ AjaxControlToolkit.ModalPopupBehavior.prototype = {
         this._popup = $get(this._popupControlID);
         this._popup.style.display = 'none';
         this._background = document.createElement('div');
-        this._background.className = this._backgroundCssClass || '';
         this._background.style.cssText = 'display: none; position: fixed; left: 0; top: 0; width: 100%; height: 100%; z-index: 10000; background-color: gray; opacity: 0.5;';
         this._popup.parentNode.appendChild(this._background);
-        var self = this;
-        var hide = function () { self.hide(); };
-        if (this._okControlID && $get(this._okControlID))
-            $addHandler($get(this._okControlID), 'click', hide);
-        if (this._cancelControlID && $get(this._cancelControlID))
-            $addHandler($get(this._cancelControlID), 'click', hide);
     },
     show: function () {
         this._background.style.display = '';
@@ -42,9 +35,6 @@ AjaxControlToolkit.ModalPopupBehavior.prototype = {
     }
 };
 AjaxControlToolkit.property(AjaxControlToolkit.ModalPopupBehavior, 'popupControlID');
-AjaxControlToolkit.property(AjaxControlToolkit.ModalPopupBehavior, 'backgroundCssClass');
-AjaxControlToolkit.property(AjaxControlToolkit.ModalPopupBehavior, 'okControlID');
-AjaxControlToolkit.property(AjaxControlToolkit.ModalPopupBehavior, 'cancelControlID');
 AjaxControlToolkit.ModalPopupBehavior.registerClass('AjaxControlToolkit.ModalPopupBehavior', Sys.UI.Behavior);
 
 // Shows the popup beside the target while the mouse is over either of them.
@@ -105,7 +95,6 @@ AjaxControlToolkit.ResizableControlBehavior.prototype = {
         this.get_element().style.overflow = 'auto';
     }
 };
-AjaxControlToolkit.property(AjaxControlToolkit.ResizableControlBehavior, 'handleCssClass');
 AjaxControlToolkit.ResizableControlBehavior.registerClass('AjaxControlToolkit.ResizableControlBehavior', Sys.UI.Behavior);
 
 // Stars 1..n: a click sets the rating, fills the stars up to it and raises "rated".

@@ -47,19 +47,12 @@ namespace AjaxControlToolkit
 	public class ModalPopupExtender : ToolkitExtender
 	{
 		public string PopupControlID { get; set; }
-		public string BackgroundCssClass { get; set; }
-		public string OkControlID { get; set; }
-		public string CancelControlID { get; set; }
-		public bool DropShadow { get; set; }
 
 		protected override string ClientType { get { return "AjaxControlToolkit.ModalPopupBehavior"; } }
 
 		protected override void AddProperties(ScriptBehaviorDescriptor descriptor)
 		{
 			descriptor.AddProperty("popupControlID", ResolveClientId(PopupControlID));
-			descriptor.AddProperty("backgroundCssClass", BackgroundCssClass);
-			descriptor.AddProperty("okControlID", ResolveClientId(OkControlID));
-			descriptor.AddProperty("cancelControlID", ResolveClientId(CancelControlID));
 		}
 	}
 
@@ -102,44 +95,23 @@ namespace AjaxControlToolkit
 	[TargetControlType(typeof(Control))]
 	public class ResizableControlExtender : ToolkitExtender
 	{
-		public string HandleCssClass { get; set; }
-
 		protected override string ClientType { get { return "AjaxControlToolkit.ResizableControlBehavior"; } }
-
-		protected override void AddProperties(ScriptBehaviorDescriptor descriptor)
-		{
-			descriptor.AddProperty("handleCssClass", HandleCssClass);
-		}
 	}
 
 	public class RatingEventArgs : EventArgs
 	{
-		public RatingEventArgs(string tag)
-		{
-			Tag = tag;
-		}
-
-		public string Tag { get; private set; }
 	}
 
 	/// <summary>
-	/// 1..MaxRating stars; the client behaviour keeps the value and raises its "changed" handlers.
+	/// Five stars; the client behaviour keeps the value and raises its "rated" handlers.
 	/// </summary>
 	public class Rating : Panel, IScriptControl
 	{
 		public int CurrentRating { get; set; }
-		public int MaxRating { get; set; }
 		public string StarCssClass { get; set; }
 		public string FilledStarCssClass { get; set; }
 		public string EmptyStarCssClass { get; set; }
-		public string WaitingStarCssClass { get; set; }
-		public string Tag { get; set; }
 		public event EventHandler<RatingEventArgs> Changed;
-
-		public Rating()
-		{
-			MaxRating = 5;
-		}
 
 		protected override void OnPreRender(EventArgs e)
 		{
@@ -149,7 +121,7 @@ namespace AjaxControlToolkit
 
 		protected override void RenderContents(HtmlTextWriter writer)
 		{
-			for (int i = 1; i <= MaxRating; i++)
+			for (int i = 1; i <= 5; i++)
 			{
 				writer.Write(string.Format("<span class='{0} {1}' data-value='{2}'>&#9733;</span>", StarCssClass, i <= CurrentRating ? FilledStarCssClass : EmptyStarCssClass, i));
 			}
