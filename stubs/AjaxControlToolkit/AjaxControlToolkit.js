@@ -49,8 +49,8 @@ AjaxControlToolkit.HoverMenuBehavior.prototype = {
         var out = function () { self._timer = window.setTimeout(function () { popup.style.display = 'none'; }, 300); };
         $addHandler(this.get_element(), 'mouseover', over);
         $addHandler(this.get_element(), 'mouseout', out);
+        popup.style.display = 'none';
         if (popup != this.get_element()) {
-            popup.style.display = 'none';
             $addHandler(popup, 'mouseover', over);
             $addHandler(popup, 'mouseout', out);
         }
