@@ -93,6 +93,7 @@ function velneTia_OpenChatWindow(chatId, operatorId, subject, requestor) {
         "<textarea id='chatBox_" + chatId + "' rows='2' class='VelneTia_ChatBox'></textarea>";
     $get('chatsContainer').appendChild(div);
     var box = $get('chatBox_' + chatId);
+    $addHandler(box, 'keydown', function (e) { velneTia_ChatKeydown(e, chatId); });
     $addHandler(box, 'keypress', function (e) { velneTia_ChatKeypress(e, chatId); });
     $addHandler(box, 'focus', function () { velneTia_ActiveChatId = chatId; });
     velneTia_ActiveChatId = chatId;
@@ -112,18 +113,21 @@ function velneTia_ChatEnded(chatId) {
     $get('chatBox_' + chatId).disabled = true;
 }
 
+function velneTia_ChatKeydown(e, chatId) {
+    // Ctrl+Shift+hotkey puts the shortcut's text in the box; the key's code, as no character comes with Ctrl.
+    if (!e.ctrlKey || !e.shiftKey)
+        return;
+    var box = $get('chatBox_' + chatId);
+    var key = String.fromCharCode(e.keyCode);
+    for (var i = 0; i < velneTia_Shortcuts.length; i++)
+        if (velneTia_Shortcuts[i].Hotkey.toLowerCase() == key.toLowerCase()) {
+            box.value += velneTia_Shortcuts[i].Text;
+            e.preventDefault();
+        }
+}
+
 function velneTia_ChatKeypress(e, chatId) {
     var box = $get('chatBox_' + chatId);
-    if (e.ctrlKey && e.shiftKey) {
-        // Ctrl+Shift+hotkey puts the shortcut's text in the box.
-        var key = String.fromCharCode(e.charCode || e.keyCode);
-        for (var i = 0; i < velneTia_Shortcuts.length; i++)
-            if (velneTia_Shortcuts[i].Hotkey.toLowerCase() == key.toLowerCase()) {
-                box.value += velneTia_Shortcuts[i].Text;
-                e.preventDefault();
-            }
-        return;
-    }
     if ((e.charCode != 13 && e.keyCode != 13) || e.shiftKey)
         return;
     e.preventDefault();
