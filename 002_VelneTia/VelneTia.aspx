@@ -48,10 +48,10 @@
             <asp:ValidationSummary ID="valSummary" runat="server" ValidationGroup="request" />
         </div>
         <div id="chatWindow" runat="server" visible="false">
-            <asp:Literal ID="javascriptLiteral" runat="server" />
             <div id="velneTiaWindow" runat="server" class="VelneTia_ChatWindow"></div>
             <div id="velneTiaStatus" class="VelneTia_TypingStatus"></div>
             <asp:TextBox ID="velneTiaBox" runat="server" TextMode="MultiLine" Rows="3" CssClass="VelneTia_ChatBox" />
+            <asp:Literal ID="javascriptLiteral" runat="server" />
             <asp:Panel ID="waitingPanel" runat="server" CssClass="VelneTia_Popup">
                 <p>All operators are busy at the moment.</p>
                 <input type="button" id="continueWaitingButton" value="Continue Waiting" onclick="velneTia_ContinueWaiting();" />

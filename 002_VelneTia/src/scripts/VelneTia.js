@@ -108,7 +108,8 @@ function velneTia_SetupTranscriptOnUnload() {
     window.onbeforeunload = function () {
         if (velneTia_SkipUnload || !(velneTia_OperatorJoined || velneTia_Closed))
             return;
-        window.open('VelneTiaLogFileHandler.ashx?cid=' + cid, '_blank');
+        velneTia_Append("<a href='VelneTiaLogFileHandler.ashx?cid=" + cid + "' target='_blank'>Chat transcript</a>");
+        return 'Your chat transcript is linked in the chat window.';
     };
 }
 
