@@ -673,8 +673,9 @@ namespace VelneTia.DataLayer
     {
       // Get current version.
       int version = info.GetInt32("Version");
-      // Only part of the state is restored. Poll times, typing, waiting, requeue, status message,
-      // operator-joined and IP address keep their field defaults.
+      // Only part of the state is restored. Poll times, typing, waiting, requeue, status message
+      // and operator-joined keep their field defaults; the IP address is written from version 2
+      // on, and an older chat gets an empty one.
       _abandonedDateTime = info.GetDateTime("AbandonedDateTime");
       _chatAbandonedByOperator = info.GetBoolean("ChatAbandonedByOperator");
       _chatAbandonedByUser = info.GetBoolean("ChatAbandonedByUser");
@@ -703,6 +704,7 @@ namespace VelneTia.DataLayer
       _requestorEmail = info.GetString("RequestorEmail");
       _requestorName = info.GetString("RequestorName");
       _sessionId = info.GetString("SessionId");
+      _ipAddress = version >= 2 ? info.GetString("IpAddress") : string.Empty;
     }
 
     /// <summary>
@@ -712,10 +714,10 @@ namespace VelneTia.DataLayer
     /// <param name="context"></param>
     public void GetObjectData(SerializationInfo info, StreamingContext context)
     {
-      // The version number is written but the deserialization constructor reads it without using
-      // it to branch. Dates are written as round-trip text, which GetDateTime parses back; Mono's
-      // SoapFormatter cannot read a typed xsd:dateTime inside a SerializationInfo.
-      info.AddValue("Version", 1, typeof(int));
+      // Version 2 adds the IP address. Dates are written as round-trip text, which GetDateTime
+      // parses back; Mono's SoapFormatter cannot read a typed xsd:dateTime inside a
+      // SerializationInfo.
+      info.AddValue("Version", 2, typeof(int));
       info.AddValue("AbandonedDateTime", _abandonedDateTime.ToString("o"));
       info.AddValue("ChatAbandonedByOperator", _chatAbandonedByOperator);
       info.AddValue("ChatAbandonedByUser", _chatAbandonedByUser);
@@ -738,6 +740,7 @@ namespace VelneTia.DataLayer
       info.AddValue("RequestorEmail", _requestorEmail);
       info.AddValue("RequestorName", _requestorName);
       info.AddValue("SessionId", _sessionId);
+      info.AddValue("IpAddress", _ipAddress);
     }
 
     #endregion

@@ -57,10 +57,11 @@ namespace VelneTia.DataLayer
 							string.IsNullOrEmpty(reader.Name))
 							continue;
 
-						// Each "add" element holds one key/value pair. A missing key attribute
-						// gives a null name, which PopulateSetting does not guard against, so the
-						// whole load falls into the catch below.
-						if (reader.Name.Equals("add", StringComparison.OrdinalIgnoreCase))
+						// Each "add" element holds one key/value pair; its end tag, if written, is
+						// passed over. A missing key attribute gives a null name, which
+						// PopulateSetting does not guard against, so the whole load falls into the
+						// catch below.
+						if (reader.Name.Equals("add", StringComparison.OrdinalIgnoreCase) && reader.NodeType == XmlNodeType.Element)
 							this.PopulateSetting(reader.GetAttribute("key"), reader.GetAttribute("value"));
 						else if (!reader.Name.Equals("shortcuts", StringComparison.OrdinalIgnoreCase) || !reader.IsStartElement())
 							if (reader.Name.Equals("shortcut", StringComparison.OrdinalIgnoreCase))
@@ -373,12 +374,13 @@ namespace VelneTia.DataLayer
 					doc.XmlResolver = null;
 					doc.LoadXml(configText);
 
-					// Only the file is changed here. The cached Shortcuts list keeps the deleted
-					// entry until Refresh forces a reload.
+					// The cached Shortcuts list loses the entry too, as in AddEditShortcut.
 					XmlNode node = FindShortcutNode(doc, hotkey);
 					if (node == null)
 						return;
 					node.ParentNode.RemoveChild(node);
+					Settings settings = Get();
+					settings.Shortcuts.Remove(settings.Shortcuts.Find(sc => sc.Hotkey.Equals(hotkey, StringComparison.OrdinalIgnoreCase)));
 
 					WriteSettingsFile(doc);
 				}

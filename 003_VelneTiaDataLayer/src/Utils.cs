@@ -260,7 +260,11 @@ namespace VelneTia.DataLayer
 
 			lock (_chatLock)
 			{
-				_pendingChats.Remove(chat);
+				// An operator may have joined since the check above.
+				if (!_pendingChats.Remove(chat))
+				{
+					return;
+				}
 				chat.AbandonedDateTime = DateTime.Now;
 				chat.ChatAbandonedByUser = true;
 				_abandonedChats.Add(chat);
@@ -338,16 +342,17 @@ namespace VelneTia.DataLayer
 			{
 				Settings settings = Settings.Get();
 
-				SmtpClient client = GetSmtpClient(settings);
-				MailMessage mail = CreateMailMessage(settings);
+				using (SmtpClient client = GetSmtpClient(settings))
+				using (MailMessage mail = CreateMailMessage(settings))
+				{
+					mail.Subject = String.Format("VelneTia Log - {0:G}", chat.RequestedDate);
 
-				mail.Subject = String.Format("VelneTia Log - {0:G}", chat.RequestedDate);
+					mail.Body = String.Format("\r\nThe log for your chat ({1}) with {0} is attached.<br /><br />", !String.IsNullOrEmpty(chat.RequestorName) ? HttpUtility.HtmlEncode(chat.RequestorName) : "User", !String.IsNullOrEmpty(chat.ChatSubject) ? HttpUtility.HtmlEncode(chat.ChatSubject) : "No subject");
+					Attachment att = Attachment.CreateAttachmentFromString(chat.GetChatLog(), new System.Net.Mime.ContentType("text/plain; charset=utf-8"));
+					mail.Attachments.Add(att);
 
-				mail.Body = String.Format("\r\nThe log for your chat ({1}) with {0} is attached.<br /><br />", !String.IsNullOrEmpty(chat.RequestorName) ? HttpUtility.HtmlEncode(chat.RequestorName) : "User", !String.IsNullOrEmpty(chat.ChatSubject) ? HttpUtility.HtmlEncode(chat.ChatSubject) : "No subject");
-				Attachment att = Attachment.CreateAttachmentFromString(chat.GetChatLog(), new System.Net.Mime.ContentType("text/plain; charset=utf-8"));
-				mail.Attachments.Add(att);
-
-				client.Send(mail);
+					client.Send(mail);
+				}
 
 				chat.ChatLogSent = true;
 			}
@@ -526,7 +531,7 @@ namespace VelneTia.DataLayer
 
 			html = html.Replace("{TOTALLOGGEDIN}", FormatTimeSpan(totalTimeOnline));
 			html = html.Replace("{TOTALTIMEINCHAT}", FormatTimeSpan(totalTimeInChat));
-			html = html.Replace("{TOTALPERCENTINCHAT}", (totalTimeInChat.TotalSeconds / totalTimeOnline.TotalSeconds).ToString("P"));
+			html = html.Replace("{TOTALPERCENTINCHAT}", (totalTimeOnline > TimeSpan.Zero ? totalTimeInChat.TotalSeconds / totalTimeOnline.TotalSeconds : 0).ToString("P"));
 			sb.Append("</tr></tfoot></table><br />");
 
 			List<RefererData> refererList = GetRefererData(chats);
@@ -542,7 +547,7 @@ namespace VelneTia.DataLayer
 				for (int i = 0; i < numReferers; i++)
 				{
 					sb.Append("<tr>");
-					sb.AppendFormat("<td>{0}</td>", refererList[i].Url);
+					sb.AppendFormat("<td>{0}</td>", HttpUtility.HtmlEncode(refererList[i].Url));
 					sb.AppendFormat("<td>{0}</td>", refererList[i].Count);
 					sb.Append("</tr>");
 				}
@@ -627,8 +632,9 @@ namespace VelneTia.DataLayer
 					_abandonedChats.AddRange(chats);
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				System.Diagnostics.Trace.WriteLine(ex);
 			}
 		}
 
@@ -642,8 +648,9 @@ namespace VelneTia.DataLayer
 					_endedChats.AddRange(chats);
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				System.Diagnostics.Trace.WriteLine(ex);
 			}
 		}
 

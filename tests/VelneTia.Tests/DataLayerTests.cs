@@ -116,7 +116,7 @@ namespace VelneTia.Tests
 		[Fact]
 		public void TodaysChatsSurviveTheSoapRoundTrip()
 		{
-			Chat ended = Utils.InitiateChat("Ann", "ann@example.com", "Help", "s7", "http://a/", null);
+			Chat ended = Utils.InitiateChat("Ann", "ann@example.com", "Help", "s7", "http://a/", "127.0.0.1");
 			Utils.JoinChat(ended, "Bob");
 			ended.ChatLines.Add(new ChatLine("Ann", "hello <there>", false));
 			ended.ChatRating = 5;
@@ -147,6 +147,7 @@ namespace VelneTia.Tests
 			Assert.Equal("hello <there>", restored.ChatLines.Single().Text);
 			Assert.Equal("Bob", restored.LastOperator);
 			Assert.Equal(5, restored.ChatRating);
+			Assert.Equal("127.0.0.1", restored.IpAddress);
 			Assert.Contains(Utils.GetAbandonedChats().Skip(abandonedBefore), c => c.ChatId == abandoned.ChatId);
 
 			OperatorInfo operatorBack = Utils.SoapDeserialize<OperatorInfo[]>(userData).Single();
@@ -182,7 +183,7 @@ namespace VelneTia.Tests
 		[Fact]
 		public void BadValuesFallBackAndAbsentKeysKeepDefaults()
 		{
-			Load("<add key='ChatPollInterval' value='x' /><add key='SmtpPort' value='-1' /><add key='AllowUserRating' value='maybe' />" +
+			Load("<add key='GreetingMessage' value='Hello'></add><add key='ChatPollInterval' value='x' /><add key='SmtpPort' value='-1' /><add key='AllowUserRating' value='maybe' />" +
 				"<add key='ChatRequestPoll' value='0' /><add key='ClearChatsAfter' value='0' /><add key='AllowedDomains' value='a.com, b.com' />" +
 				"<add key='OperatorPassword' value='pw' />");
 			Settings s = Settings.Get();
@@ -193,6 +194,7 @@ namespace VelneTia.Tests
 			Assert.Equal(7, s.ClearChatsAfter);
 			Assert.Equal(new[] { "a.com", "b.com" }, s.AllowedDomains);
 			Assert.Equal("pw", s.OperatorPassword);
+			Assert.Equal("Hello", s.GreetingMessage);
 			Assert.Equal(45, s.ChatPollWaitDelay);
 			Assert.False(s.AllowDelayedChatMail);
 			Assert.True(s.HasConfigPermissions);
