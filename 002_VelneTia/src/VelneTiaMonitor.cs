@@ -320,131 +320,136 @@ namespace VelneTia
         private void _timer_Elapsed(object sender, ElapsedEventArgs e)
         {
             // Disabled first so a slow pass is not re-entered by the next tick; it is enabled
-            // again at the end.
+            // again at the end, also when a step throws.
             _timer.Enabled = false;
 
             lock (_lockObject)
             {
-                lock (_operators)
+                try
                 {
-                    for (int i = 0; i < _operators.Count; i++)
+                    lock (_operators)
                     {
-                        OperatorInfo info = _operators[i];
-                        if (info.LoggedIn && info.LastCheckinDateTime.AddSeconds(_settings.ChatPollInterval * 10) < DateTime.Now)
+                        for (int i = 0; i < _operators.Count; i++)
                         {
-                            info.LogoutOperator();
+                            OperatorInfo info = _operators[i];
+                            if (info.LoggedIn && info.LastCheckinDateTime.AddSeconds(_settings.ChatPollInterval * 10) < DateTime.Now)
+                            {
+                                info.LogoutOperator();
+                            }
                         }
                     }
-                }
 
-                var pendingChats = Utils.GetPendingChats();
-                foreach (Chat c in pendingChats)
-                {
-                    DateTime requestorLastPoll = c.RequestorLastPoll;
-                    if (requestorLastPoll.AddSeconds(_settings.ChatPollInterval * 10) < DateTime.Now)
-                    {
-                        Utils.AbandonPendingChat(c.ChatId);
-                    }
-                }
-
-                var currentChats = Utils.GetCurrentChats();
-                foreach (Chat c in currentChats)
-                {
-                    // A MinValue poll time means that side has never polled, so it is not timed
-                    // out.
-                    if (c.RequestorLastPoll > DateTime.MinValue)
+                    var pendingChats = Utils.GetPendingChats();
+                    foreach (Chat c in pendingChats)
                     {
                         DateTime requestorLastPoll = c.RequestorLastPoll;
                         if (requestorLastPoll.AddSeconds(_settings.ChatPollInterval * 10) < DateTime.Now)
                         {
-                            ChatType type;
-                            // The chat is fetched again and locked because its state may have
-                            // changed since the list was taken.
-                            Chat currentChat = Utils.GetChat(c.ChatId, c.OperatorId, out type);
-                            if (currentChat == null || type != ChatType.Current)
-                            {
-                                continue;
-                            }
-
-                            lock (currentChat)
-                            {
-                                // A visitor who leaves before an operator joins has abandoned the
-                                // chat; after the join it counts as ended by the user.
-                                if (!currentChat.OperatorJoined)
-                                {
-                                    currentChat.ChatAbandonedByUser = true;
-                                }
-                                else
-                                {
-                                    currentChat.ChatEndedByUser = true;
-                                }
-                            }
-
-                            // Once the visitor has timed out, the operator timeout check is
-                            // skipped for this chat.
-                            continue;
+                            Utils.AbandonPendingChat(c.ChatId);
                         }
                     }
 
-                    if (c.OperatorLastPoll > DateTime.MinValue)
+                    var currentChats = Utils.GetCurrentChats();
+                    foreach (Chat c in currentChats)
                     {
-                        DateTime operatorLastPoll = c.OperatorLastPoll;
-                        if (operatorLastPoll.AddSeconds(_settings.ChatPollInterval * 10) < DateTime.Now)
+                        // A MinValue poll time means that side has never polled, so it is not timed
+                        // out.
+                        if (c.RequestorLastPoll > DateTime.MinValue)
                         {
-                            ChatType type;
-
-                            Chat currentChat = Utils.GetChat(c.ChatId, c.OperatorId, out type);
-                            if (currentChat != null && type == ChatType.Current)
+                            DateTime requestorLastPoll = c.RequestorLastPoll;
+                            if (requestorLastPoll.AddSeconds(_settings.ChatPollInterval * 10) < DateTime.Now)
                             {
+                                ChatType type;
+                                // The chat is fetched again and locked because its state may have
+                                // changed since the list was taken.
+                                Chat currentChat = Utils.GetChat(c.ChatId, c.OperatorId, out type);
+                                if (currentChat == null || type != ChatType.Current)
+                                {
+                                    continue;
+                                }
+
                                 lock (currentChat)
                                 {
-                                    currentChat.ChatAbandonedByOperator = true;
+                                    // A visitor who leaves before an operator joins has abandoned the
+                                    // chat; after the join it counts as ended by the user.
+                                    if (!currentChat.OperatorJoined)
+                                    {
+                                        currentChat.ChatAbandonedByUser = true;
+                                    }
+                                    else
+                                    {
+                                        currentChat.ChatEndedByUser = true;
+                                    }
+                                }
+
+                                // Once the visitor has timed out, the operator timeout check is
+                                // skipped for this chat.
+                                continue;
+                            }
+                        }
+
+                        if (c.OperatorLastPoll > DateTime.MinValue)
+                        {
+                            DateTime operatorLastPoll = c.OperatorLastPoll;
+                            if (operatorLastPoll.AddSeconds(_settings.ChatPollInterval * 10) < DateTime.Now)
+                            {
+                                ChatType type;
+
+                                Chat currentChat = Utils.GetChat(c.ChatId, c.OperatorId, out type);
+                                if (currentChat != null && type == ChatType.Current)
+                                {
+                                    lock (currentChat)
+                                    {
+                                        currentChat.ChatAbandonedByOperator = true;
+                                    }
                                 }
                             }
                         }
                     }
-                }
 
-                // Old chats and operator presence records are cleared at most once an hour.
-                if (_lastCleanDateTime.AddHours(1) <= DateTime.Now)
-                {
-                    Utils.RemoveOldChats();
-                    CleanOldOperatorData();
-                    _lastCleanDateTime = DateTime.Now;
-                }
-
-                if (_settings.SendSummaryEmails)
-                {
-                    lock (_nextStatsDateLock)
+                    // Old chats and operator presence records are cleared at most once an hour.
+                    if (_lastCleanDateTime.AddHours(1) <= DateTime.Now)
                     {
-                        if (DateTime.Now > _nextStatsDateTime)
-                        {
-                            // The send window advances a day even when sending fails, so a failed
-                            // summary is not retried until the next day; a failed send also leaves
-                            // the last sent time unchanged, so the next summary covers the longer
-                            // span.
-                            if (Utils.SendSummaryEmail(_lastStatsSentDateTime, GetOperators(), resources.SummaryEmail))
-                            {
-                                _lastStatsSentDateTime = DateTime.Now;
-                            }
+                        Utils.RemoveOldChats();
+                        CleanOldOperatorData();
+                        _lastCleanDateTime = DateTime.Now;
+                    }
 
-                            _nextStatsDateTime = _nextStatsDateTime.AddDays(1);
+                    if (_settings.SendSummaryEmails)
+                    {
+                        lock (_nextStatsDateLock)
+                        {
+                            if (DateTime.Now > _nextStatsDateTime)
+                            {
+                                // The send window advances a day even when sending fails, so a failed
+                                // summary is not retried until the next day; a failed send also leaves
+                                // the last sent time unchanged, so the next summary covers the longer
+                                // span.
+                                if (Utils.SendSummaryEmail(_lastStatsSentDateTime, GetOperators(), resources.SummaryEmail))
+                                {
+                                    _lastStatsSentDateTime = DateTime.Now;
+                                }
+
+                                _nextStatsDateTime = _nextStatsDateTime.AddDays(1);
+                            }
                         }
                     }
-                }
 
-                // With ten skipped ticks per write, logs are written about every eleven seconds.
-                if (_hasLogPermissions && _logWriteCounter == _logWriteThreshold)
-                {
-                    LogDataToDisk();
-                    _logWriteCounter = 0;
+                    // With ten skipped ticks per write, logs are written about every eleven seconds.
+                    if (_hasLogPermissions && _logWriteCounter == _logWriteThreshold)
+                    {
+                        LogDataToDisk();
+                        _logWriteCounter = 0;
+                    }
+                    else if (_hasLogPermissions)
+                    {
+                        _logWriteCounter++;
+                    }
                 }
-                else if (_hasLogPermissions)
+                finally
                 {
-                    _logWriteCounter++;
+                    _timer.Enabled = true;
                 }
-
-                _timer.Enabled = true;
             }
         }
 
@@ -470,8 +475,7 @@ namespace VelneTia
 
         #region Logging
         /// <summary>
-        /// Each write is skipped when its content hash matches the last write. If user data is
-        /// unchanged, the chat log is skipped too.
+        /// Each write is skipped when its content hash matches the last write.
         /// </summary>
         private void LogDataToDisk()
         {
@@ -489,20 +493,18 @@ namespace VelneTia
 
             userData = Utils.SoapSerialize(infos);
             int userHash = userData.GetHashCode();
-            if (userHash == _lastUserHash)
+            if (userHash != _lastUserHash)
             {
-                return;
-            }
+                _lastUserHash = userHash;
 
-            _lastUserHash = userHash;
-
-            try
-            {
-                File.WriteAllText(_userLogFile, userData, Encoding.UTF8);
-            }
-            catch (Exception e) 
-            {
-                Trace.WriteLine(e);
+                try
+                {
+                    File.WriteAllText(_userLogFile, userData, Encoding.UTF8);
+                }
+                catch (Exception e) 
+                {
+                    Trace.WriteLine(e);
+                }
             }
 
             // The chat log is built from the serialized user data and goes to a file named for

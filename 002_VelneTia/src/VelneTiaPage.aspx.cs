@@ -21,7 +21,7 @@ namespace VelneTia
             if (_referer == null)
             {
                 if (!string.IsNullOrEmpty(Request.QueryString["r"]))
-                    _referer = HttpUtility.UrlDecode(Request.QueryString["r"]);
+                    _referer = Request.QueryString["r"];
                 else
                     _referer = Request.ServerVariables["HTTP_REFERER"];
             }
@@ -135,6 +135,8 @@ velneTia_PollServer();"
 
         protected void btnSendEmail_Click(object sender, EventArgs e)
         {
+            if (!Page.IsValid)
+                return;
             string requestorName;
             string requestorEmail = txtEmail.Text.Trim();
             string subject;

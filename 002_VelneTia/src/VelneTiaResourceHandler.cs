@@ -132,7 +132,7 @@ namespace VelneTia
         {
             get
             {
-                return true;
+                return false;
             }
         }
     }

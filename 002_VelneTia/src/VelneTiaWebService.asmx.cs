@@ -782,6 +782,9 @@ namespace VelneTia
         [WebMethod(EnableSession = true)]
         public void GenerateStatsEmail()
         {
+            if (Session["UserName"] == null)
+                throw new VelneTiaException("You must be logged in.");
+
             Utils.SendSummaryEmail(_monitor._lastStatsSentDateTime, _monitor.GetOperators(), resources.SummaryEmail);
         }
     }

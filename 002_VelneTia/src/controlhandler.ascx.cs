@@ -25,7 +25,7 @@ namespace VelneTia
                 _plugin = Request.QueryString["p"];
                 _action = Request.QueryString["a"];
 
-                string[] values = new string[] { _chatId, _plugin, _action };
+                string[] values = new string[] { _chatId, _plugin, _action, Session["UserName"] as string };
                 if (Array.Exists(values, s => string.IsNullOrEmpty(s)))
                     return;
                 ChatType chatType;

@@ -104,19 +104,57 @@ namespace VelneTia.Tests
 		[Fact]
 		public void SummaryMailGoesOutAtTheSummaryTime()
 		{
-			new Client(_site).StartChat("Sue", "Summary", "http://summary.example/");
+			new Client(_site).StartChat("Sue", "Summary", "http://summary.example/?a=1&b=2");
 			var op = new Client(_site);
 			Assert.True(op.Login("Max")["Success"]);
 			try
 			{
 				_site.WriteConfig("<add key='ChatSummaryTime' value='" + DateTime.Now.AddSeconds(3).ToString("HH:mm:ss") + "' />");
-				string mail = _site.Mail.WaitFor("VelneTia Statistics for", "<td>Max</td>", "referring URLs", "<td>http://summary.example/</td>");
+				string mail = _site.Mail.WaitFor("VelneTia Statistics for", "<td>Max</td>", "referring URLs", "<td>http://summary.example/?a=1&amp;b=2</td>");
 				Assert.DoesNotMatch("\\{[A-Z]+\\}", mail);
 			}
 			finally
 			{
 				op.Call("LogoutOperator", new { });
 				_site.WriteConfig("");
+			}
+		}
+
+		[Fact]
+		public void AStepThatThrowsDoesNotStopTheMonitor()
+		{
+			var op = new Client(_site);
+			Assert.True(op.Login("Uma")["Success"]);
+			try
+			{
+				// With no sender address the summary mail throws when its time comes.
+				_site.WriteConfig("<add key='NotifyEmailFrom' value='' /><add key='ChatSummaryTime' value='" + DateTime.Now.AddSeconds(5).ToString("HH:mm:ss") + "' />");
+				new Client(_site).StartChat("Una", "After the failure");
+				op.Get("op/VelneTiaOperator.aspx");
+				Site.WaitUntil(() =>
+				{
+					Thread.Sleep(500);
+					return ((string)op.OperatorPoll()["AbandonedChats"]).Contains("After the failure");
+				}, 30);
+			}
+			finally
+			{
+				op.Call("LogoutOperator", new { });
+				_site.WriteConfig("");
+			}
+		}
+
+		[Fact]
+		public void ChatsAreLoggedWhileNoOperatorIsIn()
+		{
+			// With no operator in, the operators' data is the same at each log write. The monitor
+			// starts with the first chat-button request.
+			new Client(_site).Get("VelneTiaResource.axd?h=x");
+			string dayLog = Path.Combine(_site.Root, "Logs", DateTime.Now.ToString("ddMMyyyy") + ".log");
+			foreach (string subject in new[] { "First unanswered", "Second unanswered" })
+			{
+				string cid = new Client(_site).StartChat("Uli", subject);
+				Site.WaitUntil(() => File.Exists(dayLog) && File.ReadAllText(dayLog).Contains(cid), 40);
 			}
 		}
 

@@ -140,6 +140,7 @@ namespace VelneTia.Tests
 				Assert.Contains("Hal: Lunch &lt;now&gt;?", line);
 				Assert.Null(op.OperatorPoll()["OperatorChatLines"]);
 
+				Assert.Contains("You must be logged in.", (string)new Client(_site).Call("GenerateStatsEmail", new { })["Message"]);
 				op.Call("GenerateStatsEmail", new { });
 				_site.Mail.WaitFor("VelneTia Statistics for", "<td>Hal</td>");
 			}

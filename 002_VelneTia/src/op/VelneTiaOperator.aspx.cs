@@ -90,7 +90,7 @@ function loginOperator()
 function openOperatorWindow()
 {{
 	var result = window.open('VelneTiaOperator.aspx', '_blank', 'width=1050,height=763,resizable=1,scrollbars=yes,toolbar=0,location=1,directories=0,status=yes,menubar=0,copyhistory=0');
-	if(typeof result == 'undefined')
+	if(!result)
 		window.location = window.location;
 }}
 function loginOperatorSuccess(result)
