@@ -102,6 +102,9 @@ namespace VelneTia.Tests
 				string url = "op/controlhandler.aspx?c=" + cid + "&p=OnTime&a=AddIncident";
 				string page = op.Get(url);
 				Assert.Contains("OnTimePluginService.asmx", page);
+				string anonymous = new Client(_site).Get(url);
+				Assert.Contains("controlContainer", anonymous);
+				Assert.DoesNotContain("btnSave", anonymous);
 				const string service = "plugins/OnTime/OnTimePluginService.asmx";
 
 				Assert.True(op.Call("AddCustomer", new { companyName = "Acme 50% Ltd", url = "http://acme.example" }, service));
@@ -110,11 +113,12 @@ namespace VelneTia.Tests
 				Assert.NotEmpty(customerId);
 
 				dynamic contact = op.Call("AddCustomerContact", new { firstName = "Wile", lastName = "O'Coyote", email = "wile@acme.example", customerId = int.Parse(customerId), companyName = "Acme 50% Ltd" }, service);
-				Assert.Equal("Wile O''Coyote (Acme 50% Ltd)", contact["ContactDisplayName"]);
+				Assert.Equal("Wile O'Coyote (Acme 50% Ltd)", contact["ContactDisplayName"]);
 				string contacts = WebUtility.HtmlDecode(op.Call("SearchCustomerContacts", new { searchTerm = "coyote" }, service));
 				Assert.Contains("selectCustomerContactSearchResult('" + contact["ContactId"] + "'", contacts);
 				Assert.Contains("No customers match your search.", op.Call("SearchCustomerContacts", new { searchTerm = "nobody" }, service));
 
+				Assert.Contains("alert('Please select a contact.');", Save(op, url, page, new Dictionary<string, string>()));
 				string saved = Save(op, url, page, new Dictionary<string, string> { { "hidCustomerContactId", contact["ContactId"].ToString() } });
 				Assert.Matches("incidentnumber=INC-\\d{4}\">INC-\\d{4}</a>", saved);
 				Assert.Contains("Incident added successfully!", saved);

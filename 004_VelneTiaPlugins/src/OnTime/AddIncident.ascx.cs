@@ -86,9 +86,15 @@ namespace VelneTia.Plugins.OnTime
             if (!String.IsNullOrEmpty(ddlStatus.SelectedValue))
                 i.StatusTypeId = int.Parse(ddlStatus.SelectedValue);
 
-            // The hidden field is set by the customer-contact popups; Save fails if no contact was
-            // chosen and it is empty.
-            i.ReportedByCustomerContactId = int.Parse(hidCustomerContactId.Value);
+            // The hidden field is set by the customer-contact popups; it is empty until a contact
+            // is chosen.
+            int contactId;
+            if (!int.TryParse(hidCustomerContactId.Value, out contactId))
+            {
+                Page.ClientScript.RegisterStartupScript(GetType(), "alertId", "alert('Please select a contact.');", true);
+                return;
+            }
+            i.ReportedByCustomerContactId = contactId;
 
             int newIncidentId = 0;
             string incidentNumber = String.Empty;

@@ -41,7 +41,7 @@ function selectCustomerSearchResult(customerId, customerName) {
 
 function selectCustomerContactSearchResult(contactId, contactName) {
     $get(hidCustomerId).value = contactId;
-    $get('customerContactName').innerHTML = contactName.replace(/''/g, "'");
+    $get('customerContactName').innerHTML = contactName;
     $find(searchCustomerContactPopupId).hide();
 }
 

@@ -263,7 +263,7 @@ namespace VelneTia.Plugins.OnTime {
          ContactLastName = contactLastName;
          ContactEmailAddress = contactEmailAddress;
 
-         ContactDisplayName = GetCustomerName().Replace("'", "''");
+         ContactDisplayName = GetCustomerName();
       }
 
       #endregion
@@ -338,7 +338,7 @@ namespace VelneTia.Plugins.OnTime {
                   continue;
                }
 
-               if (xml.Name.Equals("add", StringComparison.OrdinalIgnoreCase)) {
+               if (xml.Name.Equals("add", StringComparison.OrdinalIgnoreCase) && xml.NodeType == System.Xml.XmlNodeType.Element) {
                   // this is either a normal setting or a default value
                   if (defaultValues) PopulateDefaultValues(xml.GetAttribute("key"), xml.GetAttribute("value"), defaultValueType);
                   else PopulateSetting(xml.GetAttribute("key"), xml.GetAttribute("value"));
