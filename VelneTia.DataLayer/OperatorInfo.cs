@@ -47,7 +47,7 @@ namespace VelneTia.DataLayer
 			PresentTimes.AddRange(Utils.SoapDeserialize<OperatorPresentTime[]>(presentTimes));
 		}
 
-		public void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+		public void GetObjectData(SerializationInfo info, StreamingContext context)
 		{
 			info.AddValue("Version", 1, typeof(Int32));
 			info.AddValue("UserName", this.UserName);

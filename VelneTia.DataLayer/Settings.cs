@@ -63,16 +63,15 @@ namespace VelneTia.DataLayer
 						// catch below.
 						if (reader.Name.Equals("add", StringComparison.OrdinalIgnoreCase) && reader.NodeType == XmlNodeType.Element)
 							this.PopulateSetting(reader.GetAttribute("key"), reader.GetAttribute("value"));
-						else if (!reader.Name.Equals("shortcuts", StringComparison.OrdinalIgnoreCase) || !reader.IsStartElement())
-							if (reader.Name.Equals("shortcut", StringComparison.OrdinalIgnoreCase))
-							{
-								// A shortcut is only kept when it has both a hotkey and a text
-								// attribute. Duplicate hotkeys in the file are all kept.
-								string text = reader.GetAttribute("text");
-								string hotkey = reader.GetAttribute("hotkey");
-								if (text != null && hotkey != null)
-									this._shortcuts.Add(new Shortcut(hotkey, text));
-							}
+						else if (reader.Name.Equals("shortcut", StringComparison.OrdinalIgnoreCase))
+						{
+							// A shortcut is only kept when it has both a hotkey and a text
+							// attribute. Duplicate hotkeys in the file are all kept.
+							string text = reader.GetAttribute("text");
+							string hotkey = reader.GetAttribute("hotkey");
+							if (text != null && hotkey != null)
+								this._shortcuts.Add(new Shortcut(hotkey, text));
+						}
 					}
 				}
 

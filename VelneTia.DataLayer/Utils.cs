@@ -33,7 +33,7 @@ namespace VelneTia.DataLayer
 			}
 		}
 
-		private static Settings _settings
+		private static Settings CurrentSettings
 		{
 			get
 			{
@@ -108,7 +108,7 @@ namespace VelneTia.DataLayer
 
 		public static List<Chat> GetAllChats()
 		{
-			return GetAllChats((Predicate<Chat>)null);
+			return GetAllChats(null);
 		}
 		public static List<Chat> GetAllChats(Predicate<Chat> findPredicate)
 		{
@@ -134,11 +134,11 @@ namespace VelneTia.DataLayer
 			{
 				_endedChats.RemoveAll(delegate(Chat c) 
 				{
-					return c.EndedDate.AddDays(_settings.ClearChatsAfter) <= DateTime.Now;
+					return c.EndedDate.AddDays(CurrentSettings.ClearChatsAfter) <= DateTime.Now;
 				});
 				_abandonedChats.RemoveAll(delegate(Chat c)
 				{
-					return c.AbandonedDateTime.AddDays(_settings.ClearChatsAfter) <= DateTime.Now;
+					return c.AbandonedDateTime.AddDays(CurrentSettings.ClearChatsAfter) <= DateTime.Now;
 				});
 			}
 		}
@@ -476,7 +476,7 @@ namespace VelneTia.DataLayer
 					double averageRatingForOperator = 0;
 					if (ratedChats.Count > 0)
 					{
-						averageRatingForOperator = ((double)totalPointsForOperator / (double)ratedChats.Count);
+						averageRatingForOperator = (double)totalPointsForOperator / ratedChats.Count;
 					}
 					sb.AppendFormat("<td>{0:F1} / 5</td>", averageRatingForOperator);
 				}
@@ -514,12 +514,12 @@ namespace VelneTia.DataLayer
 			html = html.Replace("{OPERATORDATA}", sb.ToString());
 
 			html = html.Replace("{TOTALCHATS}", totalChats.ToString());
-			if (_settings.AllowUserRating)
+			if (CurrentSettings.AllowUserRating)
 			{
 				double avgTotalRating = 0;
 				if (totalRatedChats > 0)
 				{
-					avgTotalRating = ((double)totalRatingPoints / (double)totalRatedChats);
+					avgTotalRating = (double)totalRatingPoints / totalRatedChats;
 				}
 
 				html = html.Replace("{RATINGFOOTER}", String.Format("<td>{0}</td><td>{1:F1} / 5</td>", totalRatedChats, avgTotalRating));
@@ -600,8 +600,7 @@ namespace VelneTia.DataLayer
 				{
 					xmlWriter.WriteStartElement("EndedChats");
 					List<Chat> endedChats = _endedChats.FindAll(delegate(Chat c) { return c.RequestedDate.Date == DateTime.Now.Date; });
-					string endedChatXml = SoapSerialize<Chat[]>(endedChats.ToArray());
-					xmlWriter.WriteRaw(endedChatXml);
+					xmlWriter.WriteRaw(SoapSerialize<Chat[]>(endedChats.ToArray()));
 					xmlWriter.WriteEndElement();
 
 					xmlWriter.WriteStartElement("AbandonedChats");
