@@ -119,7 +119,7 @@ namespace VelneTia.Tests
 		public ConfigToolTests()
 		{
 			Directory.CreateDirectory(_dir);
-			File.Copy(Path.Combine(Site.Top, "002_VelneTia", "velnetia.config"), Config);
+			File.Copy(Path.Combine(Site.Top, "VelneTia", "velnetia.config"), Config);
 		}
 
 		void WithPlugin()

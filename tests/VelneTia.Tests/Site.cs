@@ -33,7 +33,7 @@ namespace VelneTia.Tests
 		{
 			Port = port;
 			Root = Path.Combine(Path.GetTempPath(), "velnetia-site-" + Guid.NewGuid().ToString("N"));
-			Copy(Path.Combine(Top, "002_VelneTia"), Root);
+			Copy(Path.Combine(Top, "VelneTia"), Root);
 			// The plugin calls the OnTime stand-in on this site's port.
 			string plugin = Path.Combine(Root, "plugins", "OnTime", "OnTimePlugin.config");
 			File.WriteAllText(plugin, File.ReadAllText(plugin).Replace(":8080/", ":" + port + "/"));
