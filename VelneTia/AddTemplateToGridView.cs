@@ -16,10 +16,10 @@ namespace VelneTia
         private ListItemType _type;
         private string _colName;
 
-        public AddTemplateToGridView(ListItemType type, string colname)
+        public AddTemplateToGridView(ListItemType type, string colName)
         {
             _type = type;
-            _colName = colname;
+            _colName = colName;
         }
 
         void ITemplate.InstantiateIn(Control container)
@@ -27,16 +27,16 @@ namespace VelneTia
             switch (_type)
             {
                 case ListItemType.Item:
-                    Label _labelcontrol = new Label();
-                    _labelcontrol.DataBinding += new EventHandler(ht_DataBinding);
-                    container.Controls.Add(_labelcontrol);
+                    Label label = new Label();
+                    label.DataBinding += new EventHandler(label_DataBinding);
+                    container.Controls.Add(label);
                     break;
                 default:
                     break;
             }
         }
 
-        private void ht_DataBinding(object sender, EventArgs e)
+        private void label_DataBinding(object sender, EventArgs e)
         {
             Label l = (Label)sender;
             // The label's naming container is the grid row, whose DataItem is only set during data

@@ -88,13 +88,13 @@ namespace VelneTia
         /// Subject and name are HTML-encoded here, so callers must pass raw text or they will be
         /// encoded twice.
         /// </summary>
-        public JoinChatResponse(string subject, string name, string _cid, string _oid)
+        public JoinChatResponse(string subject, string name, string chatId, string operatorId)
         {
             Subject = HttpUtility.HtmlEncode(subject);
             Requestor = HttpUtility.HtmlEncode(name);
 
-            cid = _cid;
-            oid = _oid;
+            cid = chatId;
+            oid = operatorId;
         }
     }
 

@@ -35,7 +35,7 @@ namespace VelneTia
         /// Starts one day before the next summary time (set in the constructor), so the first
         /// summary covers the preceding day.
         /// </summary>
-        public DateTime _lastStatsSentDateTime = DateTime.Now;
+        public DateTime LastStatsSentDateTime = DateTime.Now;
         private string _logFile { get { return GetLogFilePath(DateTime.Now); } }
         private string _userLogFile { get { return String.Format("{0}\\userdata.log", _logDirectory); } }
 
@@ -103,8 +103,8 @@ namespace VelneTia
             UpdateNextStatsDateTime();
             // Example: summary time 08:00 and now 10:00 gives next run tomorrow 08:00 and last
             // sent today 08:00.
-            _lastStatsSentDateTime = _nextStatsDateTime.AddDays(-1);
-            Trace.WriteLine(String.Format("stats last time: {0} - stats next time: {1}", _lastStatsSentDateTime, _nextStatsDateTime));
+            LastStatsSentDateTime = _nextStatsDateTime.AddDays(-1);
+            Trace.WriteLine(String.Format("stats last time: {0} - stats next time: {1}", LastStatsSentDateTime, _nextStatsDateTime));
 
             if (_hasLogPermissions)
             {
@@ -425,9 +425,9 @@ namespace VelneTia
                                 // summary is not retried until the next day; a failed send also leaves
                                 // the last sent time unchanged, so the next summary covers the longer
                                 // span.
-                                if (Utils.SendSummaryEmail(_lastStatsSentDateTime, GetOperators(), resources.SummaryEmail))
+                                if (Utils.SendSummaryEmail(LastStatsSentDateTime, GetOperators(), resources.SummaryEmail))
                                 {
-                                    _lastStatsSentDateTime = DateTime.Now;
+                                    LastStatsSentDateTime = DateTime.Now;
                                 }
 
                                 _nextStatsDateTime = _nextStatsDateTime.AddDays(1);
@@ -554,8 +554,7 @@ namespace VelneTia
 
             try
             {
-                string userXml = String.Empty;
-                userXml = File.ReadAllText(_userLogFile, Encoding.UTF8);
+                string userXml = File.ReadAllText(_userLogFile, Encoding.UTF8);
                 OperatorInfo[] infos = Utils.SoapDeserialize<OperatorInfo[]>(userXml);
                 lock (_operators)
                 {

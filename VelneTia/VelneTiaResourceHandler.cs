@@ -113,15 +113,16 @@ namespace VelneTia
 
             javascript = javascript.Replace("[SETHTML]", sb.ToString());
 
+            string autoPollString;
             if (_settings.ChatRequestPoll > 0)
             {
-                openWindowString = string.Format("window.setTimeout('pc_a_s();', {0});", _settings.ChatRequestPoll * 1000);
+                autoPollString = string.Format("window.setTimeout('pc_a_s();', {0});", _settings.ChatRequestPoll * 1000);
             }
             else
             {
-                openWindowString = string.Empty;
+                autoPollString = string.Empty;
             }
-            javascript = javascript.Replace("[AUTOPOLL]", openWindowString);
+            javascript = javascript.Replace("[AUTOPOLL]", autoPollString);
         
             context.Response.ContentType = "text/javascript";
             context.Response.Write(javascript);

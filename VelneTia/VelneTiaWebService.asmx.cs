@@ -193,7 +193,7 @@ namespace VelneTia
                             if (!m.Groups["proto"].Success)
                                 url = "http://" + url;
                             try {
-                                Uri u = new Uri(url);
+                                new Uri(url);
                             }
                             catch (UriFormatException) {
                                 return m.Value;
@@ -221,8 +221,7 @@ namespace VelneTia
         }
         Chat GetUserChat(string cid)
         {
-            Chat chat = null;
-            chat = Session["CurrentChat_" + cid] as Chat;
+            Chat chat = Session["CurrentChat_" + cid] as Chat;
             if (chat != null && chat.ChatId.Equals(cid, StringComparison.OrdinalIgnoreCase))
                 return chat;
             return null;
@@ -372,119 +371,113 @@ namespace VelneTia
                 }
             }
             OperatorPollResponse pollResponse = new OperatorPollResponse();
+            List<OperatorChat> operatorChats = new List<OperatorChat>(myChats.Count);
+            foreach (var chat in myChats)
             {
-                List<OperatorChat> operatorChats = new List<OperatorChat>(myChats.Count);
-                foreach (var chat in myChats)
+                ChatType chatType;
+                Chat c = Utils.GetChat(chat.ChatId, chat.OperatorId, out chatType);
+                if (c != null && chatType == ChatType.Current)
                 {
-                    ChatType chatType;
+                    OperatorChat operatorChat = null;
+                    lock (c)
                     {
-                        Chat c = Utils.GetChat(chat.ChatId, chat.OperatorId, out chatType);
-                        if (c != null && chatType == ChatType.Current)
+                        List<string> newChatLinesHtmlList = null;
+                        if ((!c.ChatAbandonedByUser && !c.ChatEndedByUser) || ((c.ChatEndedByUser || c.ChatAbandonedByUser) && !c.AbandonMessageSeen))
                         {
-                            OperatorChat operatorChat = null;
-                            lock (c)
+                            List<ChatLine> newChatLinesList = c.GetNewChatLines(true);
+                            newChatLinesHtmlList = newChatLinesList.ConvertAll<string>(line => FormatMessage(line.Text, line.DateTime, false));
+                            if (newChatLinesHtmlList.Count > 0)
                             {
-                                List<string> newChatLinesHtmlList = null;
-                                if ((!c.ChatAbandonedByUser && !c.ChatEndedByUser) || ((c.ChatEndedByUser || c.ChatAbandonedByUser) && !c.AbandonMessageSeen))
-                                {
-                                    List<ChatLine> newChatLinesList = c.GetNewChatLines(true);
-                                    newChatLinesHtmlList = newChatLinesList.ConvertAll<string>(line => FormatMessage(line.Text, line.DateTime, false));
-                                    if (newChatLinesHtmlList.Count > 0)
-                                    {
-                                        if (_licenseKey.IsExpired)
-                                            newChatLinesHtmlList.Add(AddInvalidMessage(true));
-                                        else if (!_licenseKey.IsValid || !_licenseKey.LicenseFileFound)
-                                            newChatLinesHtmlList.Add(AddInvalidMessage(false));
-                                    }
-                                }
-                                c.OperatorLastPoll = DateTime.Now;
-                                OperatorPollChats operatorChatPoll = Array.Find(currentOperatorChats, delegate(OperatorPollChats ch) { return ch.ChatId.Equals(c.ChatId, StringComparison.OrdinalIgnoreCase); });
-                                if (operatorChatPoll != null)
-                                    c.OperatorTyping = operatorChatPoll.IsTyping;
-                                operatorChat = new OperatorChat(c.ChatId, c.OperatorId, newChatLinesHtmlList != null ? newChatLinesHtmlList.ToArray() : null, c.ChatSubject);
-                                operatorChat.UserTyping = c.UserTyping;
-                                operatorChat.UserName = !String.IsNullOrEmpty(c.RequestorName) ? c.RequestorName : "User";
-                                if (c.ChatEndedByUser || c.ChatAbandonedByUser)
-                                {
-                                    if (!c.AbandonMessageSeen)
-                                    {
-                                        operatorChat.StatusMessage = FormatStatusMessage(String.Format("{0} has left the chat.", !String.IsNullOrEmpty(c.RequestorName) ? HttpUtility.HtmlEncode(c.RequestorName) : "The user"));
-                                        operatorChat.ChatEnded = true;
-                                        c.AbandonMessageSeen = true;
-                                    }
-                                }
+                                if (_licenseKey.IsExpired)
+                                    newChatLinesHtmlList.Add(AddInvalidMessage(true));
+                                else if (!_licenseKey.IsValid || !_licenseKey.LicenseFileFound)
+                                    newChatLinesHtmlList.Add(AddInvalidMessage(false));
                             }
-                            operatorChats.Add(operatorChat);
+                        }
+                        c.OperatorLastPoll = DateTime.Now;
+                        OperatorPollChats operatorChatPoll = Array.Find(currentOperatorChats, delegate(OperatorPollChats ch) { return ch.ChatId.Equals(c.ChatId, StringComparison.OrdinalIgnoreCase); });
+                        if (operatorChatPoll != null)
+                            c.OperatorTyping = operatorChatPoll.IsTyping;
+                        operatorChat = new OperatorChat(c.ChatId, c.OperatorId, newChatLinesHtmlList != null ? newChatLinesHtmlList.ToArray() : null, c.ChatSubject);
+                        operatorChat.UserTyping = c.UserTyping;
+                        operatorChat.UserName = !String.IsNullOrEmpty(c.RequestorName) ? c.RequestorName : "User";
+                        if (c.ChatEndedByUser || c.ChatAbandonedByUser)
+                        {
+                            if (!c.AbandonMessageSeen)
+                            {
+                                operatorChat.StatusMessage = FormatStatusMessage(String.Format("{0} has left the chat.", !String.IsNullOrEmpty(c.RequestorName) ? HttpUtility.HtmlEncode(c.RequestorName) : "The user"));
+                                operatorChat.ChatEnded = true;
+                                c.AbandonMessageSeen = true;
+                            }
                         }
                     }
-                }
-                pollResponse.OperatorChats = operatorChats.ToArray();
-                {
-                    int oldPendingHashCode = Session["OldPendingHash"] != null ? (int)Session["OldPendingHash"] : 0;
-                    int numPendingChats;
-                    string pendingGridView = CreatePendingChatsGrid(out numPendingChats);
-                    int pendingHashCode = pendingGridView.GetHashCode();
-                    pollResponse.NumPendingChats = numPendingChats;
-                    pollResponse.PendingChatsChanged = oldPendingHashCode != pendingHashCode;
-                    pollResponse.PendingChats = pollResponse.PendingChatsChanged ? pendingGridView : string.Empty;
-                    if (pollResponse.PendingChatsChanged)
-                        Session["OldPendingHash"] = pendingHashCode;
-
-                    int oldCurrentHashCode = Session["OldCurrentHash"] != null ? (int)Session["OldCurrentHash"] : 0;
-                    string currentGridView = CreateCurrentChatsTree();
-                    int currentHashCode = currentGridView.GetHashCode();
-                    pollResponse.CurrentChatsChanged = oldCurrentHashCode != currentHashCode;
-                    pollResponse.CurrentChats = pollResponse.CurrentChatsChanged ? currentGridView : string.Empty;
-                    if(pollResponse.CurrentChatsChanged)
-                        Session["OldCurrentHash"] = currentHashCode;
-
-                    int oldEndedHashCode = Session["OldEndedHash"] != null ? (int)Session["OldEndedHash"] : 0;
-                    string endedGridView = CreateEndedChatsGrid();
-                    int endedHashCode = endedGridView.GetHashCode();
-                    pollResponse.EndedChatsChanged = oldEndedHashCode != endedHashCode;
-                    pollResponse.EndedChats = pollResponse.EndedChatsChanged ? endedGridView : string.Empty;
-                    if (pollResponse.EndedChatsChanged)
-                        Session["OldEndedHash"] = endedHashCode;
-
-                    int oldAbandonedHashCode = Session["OldAbandonedHash"] != null ? (int)Session["OldAbandonedHash"] : 0;
-                    string abandonedGridView = CreateAbandonedChatsGrid();
-                    int abandonedHashCode = abandonedGridView.GetHashCode();
-                    pollResponse.AbandonedChatsChanged = oldAbandonedHashCode != abandonedHashCode;
-                    pollResponse.AbandonedChats = pollResponse.AbandonedChatsChanged ? abandonedGridView : string.Empty;
-                    if (pollResponse.AbandonedChatsChanged)
-                        Session["OldAbandonedHash"] = abandonedHashCode;
-
-                    int oldReferringHashCode = Session["OldReferringHash"] != null ? (int)Session["OldReferringHash"] : 0;
-                    string referringGridView = CreateReferringUrlsGrid();
-                    int referringHashCode = referringGridView.GetHashCode();
-                    pollResponse.ReferringUrlsChanged = oldReferringHashCode != referringHashCode;
-                    pollResponse.ReferringUrls = pollResponse.ReferringUrlsChanged ? referringGridView : string.Empty;
-                    if (pollResponse.ReferringUrlsChanged)
-                        Session["OldReferringHash"] = referringHashCode;
-
-                    int oldShortcutsHashCode = Session["OldShortcutsHash"] != null ? (int)Session["OldShortcutsHash"] : 0;
-                    string shortcutsGridView = CreateShortcutsGrid();
-                    if (!_settings.HasConfigPermissions)
-                        shortcutsGridView += "<div class='VelneTia_Operator_ShortcutsMessage'>To allow shortcut management through the operator console, please give the ASPNET user (or the user this web site is running as) write permissions to the velnetia.config file.</div>";
-                    int shortcutsHashCode = shortcutsGridView.GetHashCode();
-                    pollResponse.ShortcutsChanged = oldShortcutsHashCode != shortcutsHashCode;
-                    pollResponse.Shortcuts = pollResponse.ShortcutsChanged ? shortcutsGridView : string.Empty;
-                    if (pollResponse.ShortcutsChanged)
-                    {
-                        pollResponse.ShortcutsObj = _settings.Shortcuts.ToArray();
-                        Session["OldShortcutsHash"] = shortcutsHashCode;
-                    }
-
-                    pollResponse.SetAway = _monitor.IsOperatorAway(Session["UserName"].ToString());
-
-                    List<ChatLine> newOperatorChatLines = Utils.GetUnreadOperatorChats(Session["UserName"].ToString(), lastCheck);
-                    if (newOperatorChatLines != null && newOperatorChatLines.Count > 0)
-                    {
-                        pollResponse.OperatorChatLines = newOperatorChatLines.ConvertAll<string>(line => FormatOperatorChatMessage(line, false)).ToArray();
-                    }
-                    return pollResponse;
+                    operatorChats.Add(operatorChat);
                 }
             }
+            pollResponse.OperatorChats = operatorChats.ToArray();
+            int oldPendingHashCode = Session["OldPendingHash"] != null ? (int)Session["OldPendingHash"] : 0;
+            int numPendingChats;
+            string pendingGridView = CreatePendingChatsGrid(out numPendingChats);
+            int pendingHashCode = pendingGridView.GetHashCode();
+            pollResponse.NumPendingChats = numPendingChats;
+            pollResponse.PendingChatsChanged = oldPendingHashCode != pendingHashCode;
+            pollResponse.PendingChats = pollResponse.PendingChatsChanged ? pendingGridView : string.Empty;
+            if (pollResponse.PendingChatsChanged)
+                Session["OldPendingHash"] = pendingHashCode;
+
+            int oldCurrentHashCode = Session["OldCurrentHash"] != null ? (int)Session["OldCurrentHash"] : 0;
+            string currentGridView = CreateCurrentChatsTree();
+            int currentHashCode = currentGridView.GetHashCode();
+            pollResponse.CurrentChatsChanged = oldCurrentHashCode != currentHashCode;
+            pollResponse.CurrentChats = pollResponse.CurrentChatsChanged ? currentGridView : string.Empty;
+            if(pollResponse.CurrentChatsChanged)
+                Session["OldCurrentHash"] = currentHashCode;
+
+            int oldEndedHashCode = Session["OldEndedHash"] != null ? (int)Session["OldEndedHash"] : 0;
+            string endedGridView = CreateEndedChatsGrid();
+            int endedHashCode = endedGridView.GetHashCode();
+            pollResponse.EndedChatsChanged = oldEndedHashCode != endedHashCode;
+            pollResponse.EndedChats = pollResponse.EndedChatsChanged ? endedGridView : string.Empty;
+            if (pollResponse.EndedChatsChanged)
+                Session["OldEndedHash"] = endedHashCode;
+
+            int oldAbandonedHashCode = Session["OldAbandonedHash"] != null ? (int)Session["OldAbandonedHash"] : 0;
+            string abandonedGridView = CreateAbandonedChatsGrid();
+            int abandonedHashCode = abandonedGridView.GetHashCode();
+            pollResponse.AbandonedChatsChanged = oldAbandonedHashCode != abandonedHashCode;
+            pollResponse.AbandonedChats = pollResponse.AbandonedChatsChanged ? abandonedGridView : string.Empty;
+            if (pollResponse.AbandonedChatsChanged)
+                Session["OldAbandonedHash"] = abandonedHashCode;
+
+            int oldReferringHashCode = Session["OldReferringHash"] != null ? (int)Session["OldReferringHash"] : 0;
+            string referringGridView = CreateReferringUrlsGrid();
+            int referringHashCode = referringGridView.GetHashCode();
+            pollResponse.ReferringUrlsChanged = oldReferringHashCode != referringHashCode;
+            pollResponse.ReferringUrls = pollResponse.ReferringUrlsChanged ? referringGridView : string.Empty;
+            if (pollResponse.ReferringUrlsChanged)
+                Session["OldReferringHash"] = referringHashCode;
+
+            int oldShortcutsHashCode = Session["OldShortcutsHash"] != null ? (int)Session["OldShortcutsHash"] : 0;
+            string shortcutsGridView = CreateShortcutsGrid();
+            if (!_settings.HasConfigPermissions)
+                shortcutsGridView += "<div class='VelneTia_Operator_ShortcutsMessage'>To allow shortcut management through the operator console, please give the ASPNET user (or the user this web site is running as) write permissions to the velnetia.config file.</div>";
+            int shortcutsHashCode = shortcutsGridView.GetHashCode();
+            pollResponse.ShortcutsChanged = oldShortcutsHashCode != shortcutsHashCode;
+            pollResponse.Shortcuts = pollResponse.ShortcutsChanged ? shortcutsGridView : string.Empty;
+            if (pollResponse.ShortcutsChanged)
+            {
+                pollResponse.ShortcutsObj = _settings.Shortcuts.ToArray();
+                Session["OldShortcutsHash"] = shortcutsHashCode;
+            }
+
+            pollResponse.SetAway = _monitor.IsOperatorAway(Session["UserName"].ToString());
+
+            List<ChatLine> newOperatorChatLines = Utils.GetUnreadOperatorChats(Session["UserName"].ToString(), lastCheck);
+            if (newOperatorChatLines != null && newOperatorChatLines.Count > 0)
+            {
+                pollResponse.OperatorChatLines = newOperatorChatLines.ConvertAll<string>(line => FormatOperatorChatMessage(line, false)).ToArray();
+            }
+            return pollResponse;
         }
 
         static string CreateShortcutsGrid()
@@ -564,19 +557,19 @@ namespace VelneTia
         {
             List<OperatorInfo> operators = _monitor.GetLoggedInOperators();
             List<Chat> currentChats = Utils.GetCurrentChats();
-            using (TreeView gv = new TreeView())
+            using (TreeView tree = new TreeView())
             {
-                gv.ID = "operatorsTreeview";
-                gv.SkipLinkText = string.Empty;
-                gv.ShowLines = false;
-                gv.ShowCheckBoxes = TreeNodeTypes.None;
-                gv.ShowExpandCollapse = false;
-                gv.EnableViewState = false;
-                gv.NodeStyle.CssClass = "VelneTia_Treeview_Node";
+                tree.ID = "operatorsTreeview";
+                tree.SkipLinkText = string.Empty;
+                tree.ShowLines = false;
+                tree.ShowCheckBoxes = TreeNodeTypes.None;
+                tree.ShowExpandCollapse = false;
+                tree.EnableViewState = false;
+                tree.NodeStyle.CssClass = "VelneTia_Treeview_Node";
                 using (Page p = new Page())
                 {
                     // The tree asks its page for its node images when it renders.
-                    gv.Page = p;
+                    tree.Page = p;
                     foreach (OperatorInfo info in operators)
                     {
                         List<Chat> activeChats = currentChats.FindAll(c => c.GetCurrentOperator() == info.UserName);
@@ -607,10 +600,10 @@ namespace VelneTia
                             node.ChildNodes.Add(requestor);
                         }
                         node.ExpandAll();
-                        gv.Nodes.Add(node);
+                        tree.Nodes.Add(node);
                     }
-                    gv.ExpandAll();
-                    return RenderWebControl(gv);
+                    tree.ExpandAll();
+                    return RenderWebControl(tree);
                 }
             }
         }
@@ -785,7 +778,7 @@ namespace VelneTia
             if (Session["UserName"] == null)
                 throw new VelneTiaException("You must be logged in.");
 
-            Utils.SendSummaryEmail(_monitor._lastStatsSentDateTime, _monitor.GetOperators(), resources.SummaryEmail);
+            Utils.SendSummaryEmail(_monitor.LastStatsSentDateTime, _monitor.GetOperators(), resources.SummaryEmail);
         }
     }
 }

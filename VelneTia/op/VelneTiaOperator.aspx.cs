@@ -149,39 +149,35 @@ setTimeout(""$get('{2}').focus();"", 25);
                 Panel p = new Panel();
                 p.CssClass = "VelneTia_Operator_PluginMenu";
                 p.ID = "velneTia_PluginPanel";
-                HtmlGenericControl g;
-                HtmlGenericControl o;
                 foreach (string plugin in plugins.Keys)
                 {
-                    g = new HtmlGenericControl("span");
-                    g.ID = string.Format("velneTia_Plugins_{0}_Item", plugin);
-                    g.Attributes.Add("class", "VelneTia_Operator_PluginMenu_Item");
-                    g.InnerHtml = plugin;
-                    g.Attributes.Add("onmouseover", "velneTia_PluginMenu_ItemOver(this, true);");
-                    g.Attributes.Add("onmouseout", "velneTia_PluginMenu_ItemOver(this, false);");
-                    p.Controls.Add(g);
+                    HtmlGenericControl pluginItem = new HtmlGenericControl("span");
+                    pluginItem.ID = string.Format("velneTia_Plugins_{0}_Item", plugin);
+                    pluginItem.Attributes.Add("class", "VelneTia_Operator_PluginMenu_Item");
+                    pluginItem.InnerHtml = plugin;
+                    pluginItem.Attributes.Add("onmouseover", "velneTia_PluginMenu_ItemOver(this, true);");
+                    pluginItem.Attributes.Add("onmouseout", "velneTia_PluginMenu_ItemOver(this, false);");
+                    p.Controls.Add(pluginItem);
 
                     foreach (string action in plugins[plugin].Keys)
                     {
-                        o = new HtmlGenericControl("div");
-                        o.Attributes.Add("class", "VelneTia_Operator_PluginMenu_Item");
-                        o.InnerHtml = string.Format("&nbsp;&nbsp;&nbsp;&nbsp;{0}", plugins[plugin][action]);
-                        o.Attributes.Add("onmouseover", "velneTia_PluginMenu_ItemOver(this, true);");
-                        o.Attributes.Add("onmouseout", "velneTia_PluginMenu_ItemOver(this, false);");
-                        o.Attributes.Add("onclick", string.Format("velneTia_PluginMenu_ItemClick('{0}', '{1}');", plugin, action));
-                        p.Controls.Add(o);
+                        HtmlGenericControl actionItem = new HtmlGenericControl("div");
+                        actionItem.Attributes.Add("class", "VelneTia_Operator_PluginMenu_Item");
+                        actionItem.InnerHtml = string.Format("&nbsp;&nbsp;&nbsp;&nbsp;{0}", plugins[plugin][action]);
+                        actionItem.Attributes.Add("onmouseover", "velneTia_PluginMenu_ItemOver(this, true);");
+                        actionItem.Attributes.Add("onmouseout", "velneTia_PluginMenu_ItemOver(this, false);");
+                        actionItem.Attributes.Add("onclick", string.Format("velneTia_PluginMenu_ItemClick('{0}', '{1}');", plugin, action));
+                        p.Controls.Add(actionItem);
                     }
                 }
                 popupsContainer.Controls.Add(p);
-                {
-                    HoverMenuExtender ext = new HoverMenuExtender();
-                    ext.PopupControlID = p.ClientID;
-                    ext.TargetControlID = p.ClientID;
-                    ext.PopupPosition = HoverMenuPopupPosition.Right;
-                    fbbootstrapper.Controls.Add(ext);
-                    ClientScript.RegisterStartupScript(_thisType, "wiremenubootstrap", string.Format("hmBootstrap = '{0}';", ext.ClientID), true);
-                    pluginPanelId = p.ClientID;
-                }
+                HoverMenuExtender ext = new HoverMenuExtender();
+                ext.PopupControlID = p.ClientID;
+                ext.TargetControlID = p.ClientID;
+                ext.PopupPosition = HoverMenuPopupPosition.Right;
+                fbbootstrapper.Controls.Add(ext);
+                ClientScript.RegisterStartupScript(_thisType, "wiremenubootstrap", string.Format("hmBootstrap = '{0}';", ext.ClientID), true);
+                pluginPanelId = p.ClientID;
             }
             ClientScript.RegisterStartupScript(_thisType, "wireplugindata", string.Format("var usePlugins = {0}; var pluginPanelId = '{1}'; ", (plugins.Count > 0 ? "true" : "false"), pluginPanelId), true);
         }

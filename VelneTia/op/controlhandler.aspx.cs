@@ -31,12 +31,9 @@ namespace VelneTia
                 ChatType chatType;
                 Chat chat = Utils.GetChat(_chatId,null, out chatType);
 
-                Chat c;
-                if (chat != null)
-                {
-                    c = new Chat(chat);
-                }
-                else return;
+                if (chat == null)
+                    return;
+                Chat c = new Chat(chat);
                 IVelneTiaPlugin plugInstance = _monitor.GetPlugin(_plugin);
                 if (plugInstance == null)
                     return;
