@@ -125,7 +125,7 @@ namespace VelneTia.Tests
 		void WithPlugin()
 		{
 			Directory.CreateDirectory(Path.GetDirectoryName(PluginConfig));
-			File.Copy(Path.Combine(Site.Top, "004_VelneTiaPlugins", "src", "OnTime", "OnTimePlugin.config"), PluginConfig);
+			File.Copy(Path.Combine(Site.Top, "VelneTia.Plugins", "OnTime", "OnTimePlugin.config"), PluginConfig);
 		}
 
 		static void Set(MainForm form, string textBox, string text)
