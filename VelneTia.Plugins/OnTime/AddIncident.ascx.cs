@@ -37,10 +37,10 @@ namespace VelneTia.Plugins.OnTime
             base.OnInit(e);
             btnSave.Click += new EventHandler(btnSave_Click);
             // Prepare Javascript
-            string ScriptText = String.Format("searchCustomerContactPopupId = '{0}'; hidCustomerId = '{1}'; addCustomerPopupId = '{2}'; addCustomerContactPopupId = '{3}'; messagePopupId = '{4}'; searchCustomerPopupId = '{5}';", searchCustomerContactPopup.ClientID,
+            string scriptText = String.Format("searchCustomerContactPopupId = '{0}'; hidCustomerId = '{1}'; addCustomerPopupId = '{2}'; addCustomerContactPopupId = '{3}'; messagePopupId = '{4}'; searchCustomerPopupId = '{5}';", searchCustomerContactPopup.ClientID,
                     hidCustomerContactId.ClientID, addCustomerPopup.ClientID, addCustomerContactPopup.ClientID, messagePopup.ClientID, searchCustomerPopup.ClientID);
             Page.ClientScript.RegisterStartupScript(GetType(), "searchCustomerPopupId",
-                ScriptText, true);
+                scriptText, true);
 
             // Only a ScriptManager with this exact id gets the service proxy; without one the
             // customer lookups have no service.

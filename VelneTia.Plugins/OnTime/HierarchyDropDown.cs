@@ -105,12 +105,10 @@ namespace VelneTia.Plugins.OnTime
 
             if (ShowRootItem)
             {
-                ListItem aListItem;
-
-                aListItem = new ListItem();
-                aListItem.Text = RootItemText;
-                aListItem.Value = 0.ToString();
-                Items.Add(aListItem);
+                ListItem rootItem = new ListItem();
+                rootItem.Text = RootItemText;
+                rootItem.Value = 0.ToString();
+                Items.Add(rootItem);
             }
 
             if (DataTableSource != null)

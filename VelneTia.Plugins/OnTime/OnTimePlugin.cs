@@ -15,7 +15,7 @@ namespace VelneTia.Plugins.OnTime
 
         #region IVelneTiaPlugin Members
 
-        public UserControl LoadPluginControl(System.Web.UI.Page page, IChatObject chat, string pluginAction, string operatorName)
+        public UserControl LoadPluginControl(Page page, IChatObject chat, string pluginAction, string operatorName)
         {
             // An unknown action returns null.
             Control c = null;
