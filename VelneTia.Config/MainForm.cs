@@ -455,14 +455,14 @@ namespace VelneTia.Config
 			doc.XmlResolver = null;
 			doc.LoadXml(text);
 
-			const string baseVal = @"/OnTimePlugin/settings";
+			const string settingsPath = @"/OnTimePlugin/settings";
 
-			SaveSetting(doc, "SDKUrl", _ontimePluginSettings.SDKUrl, baseVal);
+			SaveSetting(doc, "SDKUrl", _ontimePluginSettings.SDKUrl, settingsPath);
 			// SecurityGuid only changes in the Guid text box's Validating handler. An unvalidated
 			// edit is saved with its loaded value.
-			SaveSetting(doc, "SecurityGuid", _ontimePluginSettings.SecurityGuid.ToString(), baseVal);
-			SaveSetting(doc, "OnTimeWebUrl", _ontimePluginSettings.OnTimeWebUrl, baseVal);
-			SaveSetting(doc, "HtmlDetailFields", _ontimePluginSettings.HtmlDetailFields.ToString().ToLower(), baseVal);
+			SaveSetting(doc, "SecurityGuid", _ontimePluginSettings.SecurityGuid.ToString(), settingsPath);
+			SaveSetting(doc, "OnTimeWebUrl", _ontimePluginSettings.OnTimeWebUrl, settingsPath);
+			SaveSetting(doc, "HtmlDetailFields", _ontimePluginSettings.HtmlDetailFields.ToString().ToLower(), settingsPath);
 			
 			SaveOnTimePluginDefaultValue(doc, "AssignedToId", _ontimePluginSettings.DefectDefaultValues["AssignedToId"], "Defect");
 			SaveOnTimePluginDefaultValue(doc, "ProjectId", _ontimePluginSettings.DefectDefaultValues["ProjectId"], "Defect");
@@ -513,7 +513,7 @@ namespace VelneTia.Config
 				StringBuilder errorList = new StringBuilder();
 				foreach (Control ctrl in _validationResults.Keys)
 				{
-					if (!(_validationResults[ctrl]))
+					if (!_validationResults[ctrl])
 						errorList.AppendLine(String.Format("- {0}", validationErrorProvider.GetError(ctrl)));
 				}
 				MessageBox.Show(String.Format("Please correct the specified errors.\r\n\r\n{0}", errorList.ToString()));
@@ -731,11 +731,11 @@ namespace VelneTia.Config
 		{
 			// This assumes exactly one selected row. The toolbar buttons are enabled only in that
 			// state, and MultiSelect is off.
-			string hk = shortcutsListView.SelectedItems[0].SubItems[0].Text;
+			string hotkey = shortcutsListView.SelectedItems[0].SubItems[0].Text;
 			Shortcut shortcut = _settings.Shortcuts.Find(
 				delegate(Shortcut sc)
 				{
-					return sc.Hotkey.Equals(hk, StringComparison.OrdinalIgnoreCase);
+					return sc.Hotkey.Equals(hotkey, StringComparison.OrdinalIgnoreCase);
 				});
 			
 			// This guards against a hotkey that matched no shortcut in the list.
@@ -759,11 +759,11 @@ namespace VelneTia.Config
 				, MessageBoxButtons.YesNo) == DialogResult.No)
 				return;
 
-			string hk = shortcutsListView.SelectedItems[0].SubItems[0].Text;
+			string hotkey = shortcutsListView.SelectedItems[0].SubItems[0].Text;
 			Shortcut shortcut = _settings.Shortcuts.Find(
 				delegate(Shortcut sc)
 				{
-					return sc.Hotkey.Equals(hk, StringComparison.OrdinalIgnoreCase);
+					return sc.Hotkey.Equals(hotkey, StringComparison.OrdinalIgnoreCase);
 				});
 
 			if (!shortcut.IsInitialized)
