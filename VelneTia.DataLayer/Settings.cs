@@ -457,9 +457,12 @@ namespace VelneTia.DataLayer
 		{
 			Trace.WriteLine("refreshing settings");
 
-			// The next Get rebuilds the settings from the file. Callers already holding the old
-			// instance keep the stale values.
-			_settings = null;
+			// The next Get rebuilds the settings from the file. The lock waits for a Get that is
+			// building them, so that it can't store what it read after this clear. Callers already
+			// holding the old instance keep the stale values.
+			lock (_lockObject) {
+				_settings = null;
+			}
 		}
 
 		#endregion
